@@ -433,7 +433,7 @@ namespace OptionsHelper
                     // Each property stores its value in a private field named "_" plus the
                     // property name. The emitted getter and setter read and write only this field
                     // and never touch the static option.
-                    FieldBuilder fb = tb.DefineField("_" + name, stringType, FieldAttributes.Private);
+                    FieldBuilder fb = tb.DefineField("_" + name, prop.PropertyType, FieldAttributes.Private);
                     PropertyBuilder pb =
                         tb.DefineProperty(name, PropertyAttributes.None, prop.PropertyType, new Type[] { prop.PropertyType });
                     MethodBuilder getMethod =
@@ -448,9 +448,9 @@ namespace OptionsHelper
                     if (defaultValue != null)
                     {
                         // The DefaultValueAttribute constructor is looked up by the property's own
-                        // type. It is then called with the original default value, so the argument
-                        // matches the property type.
-                        var constructor = typeof(DefaultValueAttribute).GetConstructor(new Type[] { prop.PropertyType });
+                        // type, or the (object) one for an enum, so the copy holds the enum value
+                        // itself. It is then called with the original default value.
+                        var constructor = typeof(DefaultValueAttribute).GetConstructor(new Type[] { prop.PropertyType.IsEnum ? typeof(object) : prop.PropertyType });
                         var attrBuilder = new CustomAttributeBuilder(constructor, new object[] { defaultValue.Value });
                         pb.SetCustomAttribute(attrBuilder);
                     }

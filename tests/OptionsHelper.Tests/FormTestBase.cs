@@ -12,7 +12,7 @@ using Xunit;
 namespace OptionsHelper.Tests
 {
     /// <summary>
-    /// Creates the form as Program does, reaches its private members, and puts back every static
+    /// Creates and shows the form as Program does, reaches its private members, and puts back every static
     /// option when the test ends.
     /// </summary>
     public abstract class FormTestBase : IDisposable
@@ -26,6 +26,7 @@ namespace OptionsHelper.Tests
                 foreach (var prop in type.GetProperties(BindingFlags.Public | BindingFlags.Static))
                     saved.Add(new KeyValuePair<PropertyInfo, object>(prop, prop.GetValue(null, null)));
             Form = new StiOptionsHelperForm();
+            Form.Show();
         }
 
         protected T Field<T>(string name)
