@@ -503,10 +503,10 @@ namespace OptionsHelper
         /// </summary>
         private void SaveOptions(Stream stream)
         {
-            var oldCI = Application.CurrentCulture;
+            var oldCI = Thread.CurrentThread.CurrentCulture;
             try
             {
-                Application.CurrentCulture = new CultureInfo("en-US", false);
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US", false);
 
                 XmlTextWriter tw = new XmlTextWriter(stream, Encoding.UTF8);
                 tw.Formatting = Formatting.Indented;
@@ -532,7 +532,7 @@ namespace OptionsHelper
             }
             finally
             {
-                Application.CurrentCulture = oldCI;
+                Thread.CurrentThread.CurrentCulture = oldCI;
             }
         }
 

@@ -49,11 +49,16 @@ namespace OptionsHelper.Tests
             return node;
         }
 
+        protected void RestoreOptions()
+        {
+            foreach (var pair in saved)
+                pair.Key.SetValue(null, pair.Value, null);
+        }
+
         public virtual void Dispose()
         {
             Form.Dispose();
-            foreach (var pair in saved)
-                pair.Key.SetValue(null, pair.Value, null);
+            RestoreOptions();
         }
     }
 }
