@@ -1416,6 +1416,7 @@ namespace OptionsHelper
             this.tbFind.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.tbFind.Name = "tbFind";
             this.tbFind.Size = new System.Drawing.Size(230, 25);
+            this.tbFind.TextBox.MinimumSize = new System.Drawing.Size(230, 0);
             this.tbFind.KeyDown += new System.Windows.Forms.KeyEventHandler(this.tbFind_KeyDown);
             // 
             // btFind

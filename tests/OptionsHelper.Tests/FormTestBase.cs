@@ -31,7 +31,12 @@ namespace OptionsHelper.Tests
 
         protected T Field<T>(string name)
         {
-            return (T)typeof(StiOptionsHelperForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(Form);
+            return Field<T>(Form, name);
+        }
+
+        protected static T Field<T>(StiOptionsHelperForm form, string name)
+        {
+            return (T)typeof(StiOptionsHelperForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(form);
         }
 
         protected object Call(string name, params object[] args)
