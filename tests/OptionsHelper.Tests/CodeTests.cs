@@ -1,4 +1,3 @@
-using System.Drawing;
 using System.Globalization;
 using System.Threading;
 using System.Windows.Forms;
@@ -32,45 +31,31 @@ namespace OptionsHelper.Tests
         [Fact]
         public void GeneratedCodeSetsChangedOptionsInEachLanguage()
         {
-            var culture = Thread.CurrentThread.CurrentCulture;
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
-            try
-            {
-                StiOptions.Engine.AllowCache = false;
-                StiOptions.Viewer.ZoomStep = 0.25f;
-                StiOptions.Engine.Zoom = 1.5;
-                StiOptions.Engine.PreviewMode = StiPreviewMode.Wide;
-                StiOptions.Viewer.Font = new Font(StiOptions.Viewer.Font, FontStyle.Bold);
-                StiOptions.Viewer.WindowSize = new Size(640, 480);
-                StiOptions.Engine.Export.Folder = "out";
-                var name = StiOptions.Viewer.Font.Name;
+            ChangeOptions();
+            var name = StiOptions.Viewer.Font.Name;
 
-                var cs = (string)Call("GetCode", true);
-                Assert.StartsWith("private void InitializeOptions()\r\n{\r\n", cs);
-                Assert.EndsWith(";\r\n}", cs);
-                Assert.Contains("    Stimulsoft.Report.StiOptions.Engine.AllowCache = false;\r\n", cs);
-                Assert.Contains("Viewer.ZoomStep = 0.25f;\r\n", cs);
-                Assert.Contains("Engine.Zoom = 1.5d;\r\n", cs);
-                Assert.Contains("Engine.PreviewMode = Stimulsoft.Report.StiPreviewMode.Wide;\r\n", cs);
-                Assert.Contains("Viewer.Font = new Font(\"" + name + "\", 8f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 1, false);\r\n", cs);
-                Assert.Contains("Viewer.WindowSize = new Size(640, 480);\r\n", cs);
-                Assert.Contains("Engine.Export.Folder = \"out\";\r\n", cs);
-                Assert.Contains("Engine.LogLevel = null;\r\n", cs);
-                Assert.DoesNotContain("CacheSize", cs);
+            var cs = (string)Call("GetCode", true);
+            Assert.StartsWith("private void InitializeOptions()\r\n{\r\n", cs);
+            Assert.EndsWith(";\r\n}", cs);
+            Assert.Contains("    Stimulsoft.Report.StiOptions.Engine.AllowCache = false;\r\n", cs);
+            Assert.Contains("Viewer.ZoomStep = 0.25f;\r\n", cs);
+            Assert.Contains("Engine.Zoom = 1.5d;\r\n", cs);
+            Assert.Contains("Engine.PreviewMode = Stimulsoft.Report.StiPreviewMode.Wide;\r\n", cs);
+            Assert.Contains("Viewer.Font = new Font(\"" + name + "\", 8f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 1, false);\r\n", cs);
+            Assert.Contains("Viewer.WindowSize = new Size(640, 480);\r\n", cs);
+            Assert.Contains("Engine.Export.Folder = \"out\";\r\n", cs);
+            Assert.Contains("Engine.LogLevel = Stimulsoft.Base.StiLevel.Professional;\r\n", cs);
+            Assert.DoesNotContain("Opacity", cs);
 
-                var vb = (string)Call("GetCode", false);
-                Assert.DoesNotContain(";", vb);
-                Assert.Contains("    Stimulsoft.Report.StiOptions.Engine.AllowCache = False\r\n", vb);
-                Assert.Contains("Viewer.ZoomStep = 0.25F\r\n", vb);
-                Assert.Contains("Engine.Zoom = 1.5\r\n", vb);
-                Assert.Contains("Viewer.Font = New Font(\"" + name + "\", 8F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 1, False)\r\n", vb);
-                Assert.Contains("Viewer.WindowSize = New Size(640, 480)\r\n", vb);
-                Assert.Contains("Engine.LogLevel = Nothing\r\n", vb);
-            }
-            finally
-            {
-                Thread.CurrentThread.CurrentCulture = culture;
-            }
+            var vb = (string)Call("GetCode", false);
+            Assert.DoesNotContain(";", vb);
+            Assert.Contains("    Stimulsoft.Report.StiOptions.Engine.AllowCache = False\r\n", vb);
+            Assert.Contains("Viewer.ZoomStep = 0.25F\r\n", vb);
+            Assert.Contains("Engine.Zoom = 1.5\r\n", vb);
+            Assert.Contains("Viewer.Font = New Font(\"" + name + "\", 8F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 1, False)\r\n", vb);
+            Assert.Contains("Viewer.WindowSize = New Size(640, 480)\r\n", vb);
+            Assert.Contains("Engine.LogLevel = Stimulsoft.Base.StiLevel.Professional\r\n", vb);
         }
     }
 }

@@ -1,9 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using OptionsHelper;
+using Stimulsoft.Base;
 using Stimulsoft.Report;
 using Xunit;
 
@@ -13,11 +17,12 @@ namespace OptionsHelper.Tests
 {
     /// <summary>
     /// Creates and shows the form as Program does, reaches its private members, and puts back every static
-    /// option when the test ends.
+    /// option and the thread's culture when the test ends.
     /// </summary>
     public abstract class FormTestBase : IDisposable
     {
         private readonly List<KeyValuePair<PropertyInfo, object>> saved = new List<KeyValuePair<PropertyInfo, object>>();
+        private readonly CultureInfo culture = Thread.CurrentThread.CurrentCulture;
         protected readonly StiOptionsHelperForm Form;
 
         protected FormTestBase()
@@ -54,6 +59,24 @@ namespace OptionsHelper.Tests
             return node;
         }
 
+        /// <summary>
+        /// Moves one option of each value type away from its default.
+        /// </summary>
+        protected static void ChangeOptions()
+        {
+            StiOptions.Engine.AllowCache = false;
+            StiOptions.Engine.CacheSize = 250;
+            StiOptions.Engine.Zoom = 1.5;
+            StiOptions.Engine.PreviewMode = StiPreviewMode.Wide;
+            StiOptions.Engine.LogLevel = StiLevel.Professional;
+            StiOptions.Engine.Export.Folder = "out";
+            StiOptions.Engine.Export.Separator = '|';
+            StiOptions.Viewer.ZoomStep = 0.25f;
+            StiOptions.Viewer.Font = new Font(StiOptions.Viewer.Font, FontStyle.Bold);
+            StiOptions.Viewer.WindowSize = new Size(640, 480);
+            StiOptions.Viewer.Mode = StiPreviewMode.Compact;
+        }
+
         protected void RestoreOptions()
         {
             foreach (var pair in saved)
@@ -64,6 +87,7 @@ namespace OptionsHelper.Tests
         {
             Form.Dispose();
             RestoreOptions();
+            Thread.CurrentThread.CurrentCulture = culture;
         }
     }
 }
