@@ -16,15 +16,9 @@ namespace Stimulsoft.Base
         /// </summary>
         public static Type GetType(string typeName)
         {
-            try
-            {
-                var type = Type.GetType(typeName, false);
-                if (type != null)
-                    return type;
-            }
-            catch (IOException)
-            {
-            }
+            var type = Type.GetType(typeName, false);
+            if (type != null)
+                return type;
 
             var parts = typeName.Split(',');
             if (parts.Length < 2)
