@@ -449,9 +449,13 @@ namespace OptionsHelper
                     {
                         // The DefaultValueAttribute constructor is looked up by the property's own
                         // type, or the (object) one for an enum, so the copy holds the enum value
-                        // itself. It is then called with the original default value.
-                        var constructor = typeof(DefaultValueAttribute).GetConstructor(new Type[] { prop.PropertyType.IsEnum ? typeof(object) : prop.PropertyType });
-                        var attrBuilder = new CustomAttributeBuilder(constructor, new object[] { defaultValue.Value });
+                        // itself. It is then called with the original default value. A type with no
+                        // constructor of its own, such as Size, goes through the (Type, string) one
+                        // with the default as invariant text, which the attribute converts back.
+                        var constructor = typeof(DefaultValueAttribute).GetConstructor(BindingFlags.Public | BindingFlags.Instance | BindingFlags.ExactBinding, null, new Type[] { prop.PropertyType.IsEnum ? typeof(object) : prop.PropertyType }, null);
+                        var attrBuilder = constructor != null ? new CustomAttributeBuilder(constructor, new object[] { defaultValue.Value }) :
+                            new CustomAttributeBuilder(typeof(DefaultValueAttribute).GetConstructor(new Type[] { typeof(Type), stringType }),
+                                new object[] { prop.PropertyType, TypeDescriptor.GetConverter(prop.PropertyType).ConvertToInvariantString(defaultValue.Value) });
                         pb.SetCustomAttribute(attrBuilder);
                     }
                     if (description != null)
@@ -945,10 +949,10 @@ namespace OptionsHelper
                 changedCSharp = true;
                 changedVB = true;
 
-                // A direct child of a category is a top-level option and is written as it is. A
-                // deeper item, such as a Font member, is written through its parent, which is the
-                // option that holds the whole value.
-                if (e.ChangedItem.Parent != null && e.ChangedItem.Parent.GridItemType == GridItemType.Category)
+                // A direct child of a category, or of the root in the alphabetical view, is a
+                // top-level option and is written as it is. A deeper item, such as a Font member,
+                // is written through its parent, which is the option that holds the whole value.
+                if (e.ChangedItem.Parent != null && e.ChangedItem.Parent.GridItemType != GridItemType.Property)
                 {
                     SetNewValue(e.ChangedItem.Label, e.ChangedItem.Value);
                 }

@@ -87,6 +87,7 @@ namespace Stimulsoft.Report
             public static Font Font { get; set; } = StiFontHelpers.DefaultFonts[0];
 
             [StiSerializable]
+            [DefaultValue(typeof(Size), "0, 0")]
             [Category("Appearance")]
             [Description("Size of the viewer window; the engine chooses when empty.")]
             public static Size WindowSize { get; set; } = Size.Empty;

@@ -19,7 +19,7 @@ namespace OptionsHelper.Tests
             var root = Grid.SelectedGridItem;
             while (root.Parent != null)
                 root = root.Parent;
-            return root.GridItems.Cast<GridItem>().SelectMany(c => c.GridItems.Cast<GridItem>()).Single(i => i.Label == label);
+            return root.GridItems.Cast<GridItem>().SelectMany(c => c.GridItemType == GridItemType.Category ? c.GridItems.Cast<GridItem>() : new[] { c }).Single(i => i.Label == label);
         }
 
         // What a user's edit in the grid does: the grid's own entry takes the value and raises PropertyValueChanged.
@@ -51,15 +51,21 @@ namespace OptionsHelper.Tests
         public void GridEditsWriteTheStaticOptionsIncludingAFontMember()
         {
             Field<TreeView>("tvProperties").SelectedNode = ClassNode("Viewer");
+            // A Size default is copied too, so the unchanged size is not shown as changed.
+            Assert.False(TypeDescriptor.GetProperties(Grid.SelectedObject)["WindowSize"].ShouldSerializeValue(Grid.SelectedObject));
 
             Edit(Item("ZoomStep"), 0.5f);
             var font = Item("Font");
             font.Expanded = true;
             Edit(font.GridItems.Cast<GridItem>().Single(i => i.Label == "Bold"), true);
+            // In the alphabetical view a top-level option hangs from the grid's root.
+            Grid.PropertySort = PropertySort.Alphabetical;
+            Edit(Item("Opacity"), (byte)128);
 
             Assert.Equal(0.5f, StiOptions.Viewer.ZoomStep);
             Assert.True(StiOptions.Viewer.Font.Bold);
             Assert.Equal(8f, StiOptions.Viewer.Font.Size);
+            Assert.Equal(128, StiOptions.Viewer.Opacity);
         }
     }
 }
