@@ -709,14 +709,15 @@ namespace OptionsHelper
         }
 
         /// <summary>
-        /// Produces an InitializeOptions method body that assigns every changed option. The same
-        /// text serves both languages, with literals and line endings taken from VBCSharpHelper.
+        /// Produces an InitializeOptions method that assigns every changed option. The same text
+        /// serves both languages, with the method's first and last lines, literals and line endings
+        /// taken from the language.
         /// </summary>
         private string GetCode(bool isCSharp)
         {
             var builder = new StringBuilder();
 
-            builder.Append("private void InitializeOptions()\r\n{\r\n");
+            builder.Append(isCSharp ? "private void InitializeOptions()\r\n{\r\n" : "Private Sub InitializeOptions()\r\n");
 
             var type = typeof(StiOptions);
             List<MemberInfo> miList = new List<MemberInfo>(type.GetMembers(BindingFlags.Public));
@@ -730,7 +731,7 @@ namespace OptionsHelper
                 }
             }
 
-            builder.Append("}");
+            builder.Append(isCSharp ? "}" : "End Sub");
 
             return builder.ToString();
         }
@@ -794,7 +795,7 @@ namespace OptionsHelper
                 else if (propType == typeof(StiLevel?))
                     builder.AppendFormat("Stimulsoft.Base.StiLevel.{0}", actualValue.ToString());
                 else if (propType == typeof(string))
-                    builder.AppendFormat("\"{0}\"", (string)actualValue);
+                    builder.AppendFormat("\"{0}\"", isCSharp ? ((string)actualValue).Replace("\\", "\\\\").Replace("\"", "\\\"") : ((string)actualValue).Replace("\"", "\"\""));
                 else if (propType == typeof(bool))
                 {
                     var v = (bool)actualValue;
@@ -803,15 +804,15 @@ namespace OptionsHelper
                 else if (propType == typeof(int))
                     builder.AppendFormat("{0}", (int)actualValue);
                 else if (propType == typeof(float))
-                    builder.AppendFormat("{0}{1}", (float)actualValue, VBCSharpHelper.GetFloat(isCSharp));
+                    builder.AppendFormat(CultureInfo.InvariantCulture, "{0}{1}", (float)actualValue, VBCSharpHelper.GetFloat(isCSharp));
                 else if (propType == typeof(double))
-                    builder.AppendFormat("{0}{1}", (double)actualValue, VBCSharpHelper.GetDouble(isCSharp));
+                    builder.AppendFormat(CultureInfo.InvariantCulture, "{0}{1}", (double)actualValue, VBCSharpHelper.GetDouble(isCSharp));
                 else if (propType == typeof(System.Drawing.Font))
                 {
                     var value = (Font)actualValue;
                     // Example C# output: new Font("Arial", 10f, System.Drawing.FontStyle.Bold,
                     // System.Drawing.GraphicsUnit.Point, 1, false).
-                    builder.AppendFormat("{0} Font(\"{1}\", {2}{3}, System.Drawing.FontStyle.{4}, System.Drawing.GraphicsUnit.{5}, {6}, {7})",
+                    builder.AppendFormat(CultureInfo.InvariantCulture, "{0} Font(\"{1}\", {2}{3}, System.Drawing.FontStyle.{4}, System.Drawing.GraphicsUnit.{5}, {6}, {7})",
                         VBCSharpHelper.GetNew(isCSharp),
                         value.Name,
                         value.Size, VBCSharpHelper.GetFloat(isCSharp),
@@ -831,7 +832,7 @@ namespace OptionsHelper
                 }
                 else if (propType == typeof(char))
                 {
-                    builder.AppendFormat("{0}", (char)actualValue);
+                    builder.AppendFormat(isCSharp ? "'{0}'" : "\"{0}\"c", (char)actualValue);
                 }
                 else if (propType == typeof(object))
                 {
