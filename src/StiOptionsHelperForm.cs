@@ -610,6 +610,7 @@ namespace OptionsHelper
                 propertyType == typeof(bool) ||
                 propertyType == typeof(int) ||
                 propertyType == typeof(float) ||
+                propertyType == typeof(byte) ||
                 propertyType == typeof(char))
             {
                 tw.WriteElementString("value", value.ToString());
