@@ -988,17 +988,23 @@ namespace OptionsHelper
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
                 Stream stream = openFileDialog.OpenFile();
-
-                StiOptionsHelper.LoadOptions(stream);
-                Build();
-
-                stream.Close();
-                stream.Dispose();
-                stream = null;
+                try
+                {
+                    StiOptionsHelper.LoadOptions(stream);
+                    Build();
+                }
+                finally
+                {
+                    stream.Close();
+                    stream.Dispose();
+                    stream = null;
+                }
 
                 // Build replaces the tree after loading, and the cached grid object still holds
                 // the old values. Clearing lastType before reselecting forces CheckPropertyGrid to
-                // create a fresh object filled with the loaded values.
+                // create a fresh object filled with the loaded values. The code tabs are stale too.
+                changedCSharp = true;
+                changedVB = true;
                 string save = lastType;
                 lastType = null;
                 CheckPropertyGrid(save);
