@@ -40,6 +40,9 @@ namespace OptionsHelper
                 public static string endLine = "\r\n";
                 public static string floatStr = "F";
                 public static string doubleStr = string.Empty;
+                public static string methodStart = "Private Sub InitializeOptions()\r\n";
+                public static string methodEnd = "End Sub";
+                public static string charFormat = "\"{0}\"c";
             }
             private static class CSharp
             {
@@ -53,6 +56,9 @@ namespace OptionsHelper
                 public static string endLine = ";\r\n";
                 public static string floatStr = "f";
                 public static string doubleStr = "d";
+                public static string methodStart = "private void InitializeOptions()\r\n{\r\n";
+                public static string methodEnd = "}";
+                public static string charFormat = "'{0}'";
             }
 
             public static string GetBool(bool isCSharp, bool value)
@@ -120,6 +126,37 @@ namespace OptionsHelper
                     return VBCSharpHelper.VB.doubleStr;
                 else
                     return VBCSharpHelper.CSharp.doubleStr;
+            }
+            public static string GetMethodStart(bool isCSharp)
+            {
+                if (!isCSharp)
+                    return VBCSharpHelper.VB.methodStart;
+                else
+                    return VBCSharpHelper.CSharp.methodStart;
+            }
+            public static string GetMethodEnd(bool isCSharp)
+            {
+                if (!isCSharp)
+                    return VBCSharpHelper.VB.methodEnd;
+                else
+                    return VBCSharpHelper.CSharp.methodEnd;
+            }
+            public static string GetChar(bool isCSharp, char value)
+            {
+                if (!isCSharp)
+                    return string.Format(VBCSharpHelper.VB.charFormat, value);
+                else
+                    return string.Format(VBCSharpHelper.CSharp.charFormat, value);
+            }
+            /// <summary>
+            /// VB doubles a quote inside a string; C# escapes it and the backslash.
+            /// </summary>
+            public static string GetString(bool isCSharp, string value)
+            {
+                if (!isCSharp)
+                    return "\"" + value.Replace("\"", "\"\"") + "\"";
+                else
+                    return "\"" + value.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"";
             }
         }
 
@@ -712,13 +749,13 @@ namespace OptionsHelper
         /// <summary>
         /// Produces an InitializeOptions method that assigns every changed option. The same text
         /// serves both languages, with the method's first and last lines, literals and line endings
-        /// taken from the language.
+        /// taken from VBCSharpHelper.
         /// </summary>
         private string GetCode(bool isCSharp)
         {
             var builder = new StringBuilder();
 
-            builder.Append(isCSharp ? "private void InitializeOptions()\r\n{\r\n" : "Private Sub InitializeOptions()\r\n");
+            builder.Append(VBCSharpHelper.GetMethodStart(isCSharp));
 
             var type = typeof(StiOptions);
             List<MemberInfo> miList = new List<MemberInfo>(type.GetMembers(BindingFlags.Public));
@@ -732,7 +769,7 @@ namespace OptionsHelper
                 }
             }
 
-            builder.Append(isCSharp ? "}" : "End Sub");
+            builder.Append(VBCSharpHelper.GetMethodEnd(isCSharp));
 
             return builder.ToString();
         }
@@ -796,7 +833,7 @@ namespace OptionsHelper
                 else if (propType == typeof(StiLevel?))
                     builder.AppendFormat("Stimulsoft.Base.StiLevel.{0}", actualValue.ToString());
                 else if (propType == typeof(string))
-                    builder.AppendFormat("\"{0}\"", isCSharp ? ((string)actualValue).Replace("\\", "\\\\").Replace("\"", "\\\"") : ((string)actualValue).Replace("\"", "\"\""));
+                    builder.Append(VBCSharpHelper.GetString(isCSharp, (string)actualValue));
                 else if (propType == typeof(bool))
                 {
                     var v = (bool)actualValue;
@@ -833,7 +870,7 @@ namespace OptionsHelper
                 }
                 else if (propType == typeof(char))
                 {
-                    builder.AppendFormat(isCSharp ? "'{0}'" : "\"{0}\"c", (char)actualValue);
+                    builder.Append(VBCSharpHelper.GetChar(isCSharp, (char)actualValue));
                 }
                 else if (propType == typeof(object))
                 {
