@@ -433,7 +433,7 @@ namespace OptionsHelper
 
             // The accessor attributes are applied to the emitted get_value and set_value methods
             // that back each property.
-            MethodAttributes atr = MethodAttributes.FamANDAssem | MethodAttributes.Family | MethodAttributes.HideBySig;
+            MethodAttributes atr = MethodAttributes.Public | MethodAttributes.HideBySig;
 
             Type baseType = StiTypeFinder.GetType(string.Format(@"{0}, Stimulsoft.Report, {1}", baseTypeStr, "Version=2014.1.1900.0, Culture=neutral, PublicKeyToken=ebe6666cba19647a"));
             var infos = baseType.GetProperties(BindingFlags.Public | BindingFlags.Static);
