@@ -281,7 +281,7 @@ namespace OptionsHelper
 
             if (type != null)
             {
-                bool findFonts = true;
+                bool notSerializable = true;
                 TreeNode node = new TreeNode(typeStr, 0, 0);
                 // The item is registered for the search even when the node is not attached to the
                 // tree in the end.
@@ -309,12 +309,12 @@ namespace OptionsHelper
                     object[] attrs = myPropertyInfo[i].GetCustomAttributes(typeof(StiSerializableAttribute), false);
                     if (attrs.Length > 0)
                     {
-                        findFonts = false;
+                        notSerializable = false;
                         break;
                     }
                 }
 
-                if (node.Nodes.Count > 0 || !findFonts)
+                if (node.Nodes.Count > 0 || !notSerializable)
                 {
                     parentNode.Nodes.Add(node);
                 }
@@ -441,7 +441,7 @@ namespace OptionsHelper
             foreach (var prop in infos)
             {
                 int i = 0;
-                bool findFonts = true;
+                bool notSerializable = true;
                 // Inherited attributes are included here, while CheckAttributes reads only
                 // declared ones. A property can therefore appear in the grid and still be left out
                 // of saved files and generated code.
@@ -452,7 +452,7 @@ namespace OptionsHelper
                 for (; i < attrs.Length; i++)
                 {
                     if (attrs[i] is StiSerializableAttribute)
-                        findFonts = false;
+                        notSerializable = false;
                     else if (attrs[i] is DefaultValueAttribute)
                         defaultValue = attrs[i] as DefaultValueAttribute;
                     else if (attrs[i] is DescriptionAttribute)
@@ -462,7 +462,7 @@ namespace OptionsHelper
                 }
                 // Only properties marked StiSerializableAttribute get a grid property. Every other
                 // static property is left out of the emitted type.
-                if (!findFonts)
+                if (!notSerializable)
                 {
                     string name = prop.Name;
 
@@ -702,21 +702,21 @@ namespace OptionsHelper
         private bool CheckAttributes(PropertyInfo prop, ref object actualValue)
         {
             int i = 0;
-            bool findFonts = true;
+            bool notSerializable = true;
             var attrs = prop.GetCustomAttributes(false);
             DefaultValueAttribute defaultValue = null;
             StiOptionsFontHelperAttribute fontOptions = null;
             for (; i < attrs.Length; i++)
             {
                 if (attrs[i] is StiSerializableAttribute)
-                    findFonts = false;
+                    notSerializable = false;
                 else if (attrs[i] is DefaultValueAttribute)
                     defaultValue = attrs[i] as DefaultValueAttribute;
                 else if (attrs[i] is StiOptionsFontHelperAttribute)
                     fontOptions = attrs[i] as StiOptionsFontHelperAttribute;
             }
 
-            if (findFonts)
+            if (notSerializable)
                 return false;
 
             actualValue = prop.GetValue(null, null);
