@@ -951,9 +951,9 @@ namespace OptionsHelper
         {
             // Each result's text is the dotted path of the property. Its Tag is the class node, so
             // a double-click can select that class in the main tree.
-            TreeNode fileNode = new TreeNode(string.Format(@"{0}.{1}", (node.Tag as string).Replace('+', '.'), text), 1, 1);
-            fileNode.Tag = node;
-            propertiesFound.Nodes.Add(fileNode);
+            TreeNode resultNode = new TreeNode(string.Format(@"{0}.{1}", (node.Tag as string).Replace('+', '.'), text), 1, 1);
+            resultNode.Tag = node;
+            propertiesFound.Nodes.Add(resultNode);
         }
 
 
@@ -1004,12 +1004,12 @@ namespace OptionsHelper
 
         private void biSave_Click(object sender, EventArgs e)
         {
-            SaveFileDialog openFileDialog = new SaveFileDialog();
-            openFileDialog.Filter = "Xml Files|*.xml";
-            openFileDialog.FileName = "Options.xml";
-            if (openFileDialog.ShowDialog() == DialogResult.OK)
+            SaveFileDialog saveFileDialog = new SaveFileDialog();
+            saveFileDialog.Filter = "Xml Files|*.xml";
+            saveFileDialog.FileName = "Options.xml";
+            if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
-                Stream stream = openFileDialog.OpenFile();
+                Stream stream = saveFileDialog.OpenFile();
                 SaveOptions(stream);
                 stream.Close();
                 stream.Dispose();
