@@ -579,16 +579,13 @@ namespace OptionsHelper
 
         /// <summary>
         /// Walks nested option classes depth first, writing child classes before the class's own
-        /// properties. The TreeNode built here is never added to any tree.
+        /// properties.
         /// </summary>
         private void SaveClass(XmlTextWriter tw, string parentType, string typeStr)
         {
             // Nested types use '+' in reflection names, for example
             // Stimulsoft.Report.StiOptions+Engine.
             string fullTypeStr = string.Format(@"{0}+{1}", parentType, typeStr);
-
-            TreeNode node = new TreeNode(typeStr, 0, 0);
-            node.Tag = fullTypeStr;
 
             string fullName = string.Format(@"{0}, Stimulsoft.Report, {1}", fullTypeStr, "Version=2014.1.1900.0, Culture=neutral, PublicKeyToken=ebe6666cba19647a");
 
@@ -936,7 +933,6 @@ namespace OptionsHelper
             // Builds or reuses the emitted type for the class, so the search sees only
             // grid-visible properties.
             Type customType = GetCustomType(helper.node.Tag as string);
-            object customObject = Activator.CreateInstance(customType);
 
             var customProps = customType.GetProperties();
 
