@@ -837,11 +837,11 @@ namespace OptionsHelper
                     builder.AppendFormat("{0}", VBCSharpHelper.GetBool(isCSharp, v));
                 }
                 else if (propType == typeof(int))
-                    builder.AppendFormat("{0}", (int)actualValue);
+                    builder.AppendFormat("{0}", actualValue);
                 else if (propType == typeof(float))
-                    builder.AppendFormat(CultureInfo.InvariantCulture, "{0}{1}", (float)actualValue, VBCSharpHelper.GetFloat(isCSharp));
+                    builder.AppendFormat(CultureInfo.InvariantCulture, "{0}{1}", actualValue, VBCSharpHelper.GetFloat(isCSharp));
                 else if (propType == typeof(double))
-                    builder.AppendFormat(CultureInfo.InvariantCulture, "{0}{1}", (double)actualValue, VBCSharpHelper.GetDouble(isCSharp));
+                    builder.AppendFormat(CultureInfo.InvariantCulture, "{0}{1}", actualValue, VBCSharpHelper.GetDouble(isCSharp));
                 else if (propType == typeof(System.Drawing.Font))
                 {
                     var value = (Font)actualValue;
@@ -863,7 +863,7 @@ namespace OptionsHelper
                 }
                 else if (propType == typeof(byte))
                 {
-                    builder.AppendFormat("{0}", (byte)actualValue);
+                    builder.AppendFormat("{0}", actualValue);
                 }
                 else if (propType == typeof(char))
                 {
